@@ -25,6 +25,7 @@ namespace eSec
             this.Text = "eSec Edit Category";
 
             textBox_categoryTitle.Text = categoryToEditNode.Text;
+            listView_categoryIcon.Items[0].Selected = false;
             listView_categoryIcon.Items[categoryToEditNode.ImageIndex].Selected = true;
         }
 
@@ -45,6 +46,12 @@ namespace eSec
             }
 
             this.listView_categoryIcon.Items[0].Selected = true;
+        }
+
+        private void menuItem_ok_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+            this.Close();
         }
 
         private void menuItem_cancel_Click(object sender, EventArgs e)

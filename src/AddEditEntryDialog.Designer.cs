@@ -17,6 +17,7 @@ namespace eSec
         private void InitializeComponent()
         {
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
+            this.menuItem_ok = new System.Windows.Forms.MenuItem();
             this.menuItem_cancel = new System.Windows.Forms.MenuItem();
             this.listView_entryIcon = new System.Windows.Forms.ListView();
             this.label2 = new System.Windows.Forms.Label();
@@ -37,7 +38,13 @@ namespace eSec
             // 
             // mainMenu1
             // 
+            this.mainMenu1.MenuItems.Add(this.menuItem_ok);
             this.mainMenu1.MenuItems.Add(this.menuItem_cancel);
+            // 
+            // menuItem_ok
+            // 
+            this.menuItem_ok.Text = "OK";
+            this.menuItem_ok.Click += new System.EventHandler(this.menuItem_ok_Click);
             // 
             // menuItem_cancel
             // 
@@ -177,6 +184,7 @@ namespace eSec
         private System.Windows.Forms.Label label3;
         public System.Windows.Forms.TextBox textBox_logoImageFilename;
         private System.Windows.Forms.Button button_logoImageBrowse;
+        private System.Windows.Forms.MenuItem menuItem_ok;
         private System.Windows.Forms.MenuItem menuItem_cancel;
         public System.Windows.Forms.ListView listView_fields;
         private System.Windows.Forms.ColumnHeader columnHeader1;

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace eSec
@@ -25,7 +26,8 @@ namespace eSec
             this.Text = "eSec Edit Entry";
 
             // The node's ImageIndex is used as a position in this list, so it must be below the
-            // icon count.
+            // icon count. It replaces the preselected icon 0.
+            listView_entryIcon.Items[0].Selected = false;
             listView_entryIcon.Items[entryNodeToEdit.ImageIndex].Selected = true;
             // The node's Tag must hold an Entry, or this cast throws.
             Entry myEntry = (Entry)entryNodeToEdit.Tag;
@@ -59,9 +61,10 @@ namespace eSec
 
         private void button_logoImageBrowse_Click(object sender, EventArgs e)
         {
+            string eSecFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "eSec") + Path.DirectorySeparatorChar;
             OpenFileDialog myOpenFileDialog = new OpenFileDialog();
             // Browsing starts in the eSec folder under the user's documents folder.
-            myOpenFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\eSec\\";
+            myOpenFileDialog.InitialDirectory = eSecFolder;
             myOpenFileDialog.Filter = "Bitmap Files (*.bmp)|*.bmp";
             DialogResult myResult = myOpenFileDialog.ShowDialog();
             if (myResult == DialogResult.OK)
@@ -69,15 +72,21 @@ namespace eSec
                 // Only files under that folder are accepted, and just the bare file name is kept,
                 // so LogoFilename is relative to it. For example "...\eSec\logo.bmp" is stored as
                 // "logo.bmp".
-                if (myOpenFileDialog.FileName.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\eSec\\"))
+                if (myOpenFileDialog.FileName.StartsWith(eSecFolder))
                 {
-                    textBox_logoImageFilename.Text = myOpenFileDialog.FileName.Substring(myOpenFileDialog.FileName.LastIndexOf('\\') + 1);
+                    textBox_logoImageFilename.Text = myOpenFileDialog.FileName.Substring(myOpenFileDialog.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 }
                 else
                 {
-                    MessageBox.Show("Image must be located in\r\n" + Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\eSec\\", "Info");
+                    MessageBox.Show("Image must be located in\r\n" + eSecFolder, "Info");
                 }
             }
+        }
+
+        private void menuItem_ok_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+            this.Close();
         }
 
         private void menuItem_cancel_Click(object sender, EventArgs e)

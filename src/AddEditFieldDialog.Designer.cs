@@ -17,6 +17,7 @@ namespace eSec
         private void InitializeComponent()
         {
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
+            this.menuItem_ok = new System.Windows.Forms.MenuItem();
             this.menuItem_cancel = new System.Windows.Forms.MenuItem();
             this.label1 = new System.Windows.Forms.Label();
             this.textBox_label = new System.Windows.Forms.TextBox();
@@ -26,7 +27,13 @@ namespace eSec
             // 
             // mainMenu1
             // 
+            this.mainMenu1.MenuItems.Add(this.menuItem_ok);
             this.mainMenu1.MenuItems.Add(this.menuItem_cancel);
+            // 
+            // menuItem_ok
+            // 
+            this.menuItem_ok.Text = "OK";
+            this.menuItem_ok.Click += new System.EventHandler(this.menuItem_ok_Click);
             // 
             // menuItem_cancel
             // 
@@ -83,6 +90,7 @@ namespace eSec
         public System.Windows.Forms.TextBox textBox_label;
         public System.Windows.Forms.TextBox textBox_value;
         private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.MenuItem menuItem_ok;
         private System.Windows.Forms.MenuItem menuItem_cancel;
     }
 }

@@ -21,6 +21,12 @@ namespace eSec
             textBox_value.Text = myListViewItem.SubItems[1].Text;
         }
 
+        private void menuItem_ok_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
         private void menuItem_cancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;

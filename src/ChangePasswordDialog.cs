@@ -11,6 +11,7 @@ namespace eSec
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.MainMenu mainMenu1;
+		private System.Windows.Forms.MenuItem menuItem_ok;
 		private System.Windows.Forms.MenuItem menuItem_cancel;
 		private System.Windows.Forms.Label label1;
 		public System.Windows.Forms.TextBox textBox_newPassword;
@@ -20,6 +21,12 @@ namespace eSec
 		public ChangePasswordDialog()
 		{
 			InitializeComponent();
+		}
+
+		private void menuItem_ok_Click(object sender, System.EventArgs e)
+		{
+			this.DialogResult = DialogResult.OK;
+			Close();
 		}
 
 		private void menuItem_cancel_Click(object sender, System.EventArgs e)
@@ -43,6 +50,7 @@ namespace eSec
 		private void InitializeComponent()
 		{ 
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
+			this.menuItem_ok = new System.Windows.Forms.MenuItem();
 			this.menuItem_cancel = new System.Windows.Forms.MenuItem();
 			this.label1 = new System.Windows.Forms.Label();
 			this.textBox_newPassword = new System.Windows.Forms.TextBox();
@@ -52,7 +60,13 @@ namespace eSec
 			// 
 			// mainMenu1
 			// 
+			this.mainMenu1.MenuItems.Add(this.menuItem_ok);
 			this.mainMenu1.MenuItems.Add(this.menuItem_cancel);
+			// 
+			// menuItem_ok
+			// 
+			this.menuItem_ok.Text = "OK";
+			this.menuItem_ok.Click += new System.EventHandler(this.menuItem_ok_Click);
 			// 
 			// menuItem_cancel
 			// 

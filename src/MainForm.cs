@@ -27,7 +27,7 @@ namespace eSec
 		private System.Windows.Forms.MenuItem menuItem_showEntry;
 		private System.Windows.Forms.MenuItem ChangePassword;
 
-		private string storageFilename = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\eSec\\storage.dat";
+		private string storageFilename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "eSec", "storage.dat");
 		private string password = "";
 
 		public MainForm()
@@ -539,6 +539,7 @@ namespace eSec
 				treeView_eSecEntries.SelectedNode.ImageIndex = addEntryDialog.listView_entryIcon.SelectedIndices[0];
 
 				Entry modifiedEntry = (Entry) treeView_eSecEntries.SelectedNode.Tag;
+				modifiedEntry.ImageIndex = addEntryDialog.listView_entryIcon.SelectedIndices[0];
 				modifiedEntry.Title = addEntryDialog.textBox_entryTitle.Text;
 				modifiedEntry.LogoFilename = addEntryDialog.textBox_logoImageFilename.Text;
 				modifiedEntry.Fields = new System.Collections.Generic.Dictionary<string, string>();

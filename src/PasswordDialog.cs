@@ -12,10 +12,17 @@ namespace eSec
 		public System.Windows.Forms.TextBox textBox_password;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.MainMenu mainMenu1;
+		private System.Windows.Forms.MenuItem menuItem_ok;
 
 		public PasswordDialog()
 		{
 			InitializeComponent();
+		}
+
+		private void menuItem_ok_Click(object sender, System.EventArgs e)
+		{
+			this.DialogResult = DialogResult.OK;
+			Close();
 		}
 
 		protected override void Dispose( bool disposing )
@@ -35,7 +42,17 @@ namespace eSec
 			this.textBox_password = new System.Windows.Forms.TextBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
+			this.menuItem_ok = new System.Windows.Forms.MenuItem();
 			this.SuspendLayout();
+			// 
+			// mainMenu1
+			// 
+			this.mainMenu1.MenuItems.Add(this.menuItem_ok);
+			// 
+			// menuItem_ok
+			// 
+			this.menuItem_ok.Text = "OK";
+			this.menuItem_ok.Click += new System.EventHandler(this.menuItem_ok_Click);
 			// 
 			// textBox_password
 			// 

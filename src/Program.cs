@@ -11,8 +11,13 @@ namespace eSec
         [MTAThread]
         static void Main()
         {
-            // This blocks until MainForm closes, and then Main returns.
-            Application.Run(new MainForm());
+            MainForm mainForm = new MainForm();
+            // This blocks until MainForm closes, and then Main returns. When access is denied, init
+            // has already disposed the form, and Main returns at once.
+            if (!mainForm.IsDisposed)
+            {
+                Application.Run(mainForm);
+            }
         }
     }
 }
