@@ -25,7 +25,7 @@ namespace eSec
 			{
 				try
 				{
-					Image picImage = new Bitmap(Environment.GetFolderPath(Environment.SpecialFolder.Personal)+System.IO.Path.DirectorySeparatorChar+"eSec"+System.IO.Path.DirectorySeparatorChar+myEntry.LogoFilename);
+					Image picImage = new Bitmap(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "eSec", myEntry.LogoFilename));
 					pictureBox_logoImage.Image = picImage;
 				}
 				catch
