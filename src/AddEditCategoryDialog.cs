@@ -50,6 +50,12 @@ namespace eSec
 
         private void menuItem_ok_Click(object sender, EventArgs e)
         {
+            // The caller takes the selected icon
+            if (listView_categoryIcon.SelectedIndices.Count == 0)
+            {
+                MessageBox.Show("No icon selected!", "Info");
+                return;
+            }
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace eSec
@@ -69,22 +70,34 @@ namespace eSec
             DialogResult myResult = myOpenFileDialog.ShowDialog();
             if (myResult == DialogResult.OK)
             {
-                // Only files under that folder are accepted, and just the bare file name is kept,
-                // so LogoFilename is relative to it. For example "...\eSec\logo.bmp" is stored as
-                // "logo.bmp".
+                // Only files under that folder are accepted, and the path below it is kept, so
+                // LogoFilename is relative to it. For example "...\eSec\logos\logo.bmp" is stored as
+                // "logos\logo.bmp".
                 if (myOpenFileDialog.FileName.StartsWith(eSecFolder))
                 {
-                    textBox_logoImageFilename.Text = myOpenFileDialog.FileName.Substring(myOpenFileDialog.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                    textBox_logoImageFilename.Text = myOpenFileDialog.FileName.Substring(eSecFolder.Length);
                 }
                 else
                 {
                     MessageBox.Show("Image must be located in\r\n" + eSecFolder, "Info");
                 }
             }
+            myOpenFileDialog.Dispose();
         }
 
         private void menuItem_ok_Click(object sender, EventArgs e)
         {
+            // The caller takes the selected icon, and the labels become the keys of the fields
+            if (listView_entryIcon.SelectedIndices.Count == 0)
+            {
+                MessageBox.Show("No icon selected!", "Info");
+                return;
+            }
+            if (listView_fields.Items.Cast<ListViewItem>().Select(field => field.Text).Distinct().Count() < listView_fields.Items.Count)
+            {
+                MessageBox.Show("Each label may be used only once!", "Info");
+                return;
+            }
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
@@ -104,6 +117,7 @@ namespace eSec
             {
                 this.listView_fields.Items.Add(new ListViewItem(new string[] { myAddEditFieldDialog.textBox_label.Text, myAddEditFieldDialog.textBox_value.Text }));
             }
+            myAddEditFieldDialog.Dispose();
         }
 
         private void menuItem_editField_Click(object sender, EventArgs e)
@@ -121,6 +135,7 @@ namespace eSec
                     selectedListViewItem.SubItems[0].Text = myAddEditFieldDialog.textBox_label.Text;
                     selectedListViewItem.SubItems[1].Text = myAddEditFieldDialog.textBox_value.Text;
                 }
+                myAddEditFieldDialog.Dispose();
             }
         }
 

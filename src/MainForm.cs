@@ -283,8 +283,10 @@ namespace eSec
 		}
 
 
-		private void saveData()
+		// return false if the tree was not saved
+		private bool saveData()
 		{
+			bool ret = false;
 			FileStream fileStream = null;
 			CryptoStream cryptoStream = null;
 			
@@ -302,7 +304,8 @@ namespace eSec
 				byte[] key = getKeyFromString(password);
 				ICryptoTransform encryptor = RMCrypto.CreateEncryptor(key, initVector);
 
-				// Create the streams used for encryption.
+				// Create the streams used for encryption, and the eSec folder if it is missing.
+				Directory.CreateDirectory(Path.GetDirectoryName(storageFilename));
 				fileStream = new FileStream(storageFilename, FileMode.Create);
 				cryptoStream = new CryptoStream(fileStream, encryptor, CryptoStreamMode.Write);
 				
@@ -312,6 +315,8 @@ namespace eSec
 
 				CategoryNode rootCategoryNode = getCategoryNodeTree(treeView_eSecEntries.Nodes[0]);
 				rootCategoryNode.Save(cryptoStream);
+				cryptoStream.FlushFinalBlock();
+				ret = true;
 			}
 			catch(Exception e)
 			{
@@ -328,6 +333,7 @@ namespace eSec
 					fileStream.Close();
 				}
 			}	
+			return ret;
 		}
 
 		// return false if file was not opened with specified password
@@ -420,9 +426,17 @@ namespace eSec
 
 		private void menuItem_Lock_Click(object sender, System.EventArgs e)
 		{
-			saveData();
-			this.Close();
-			this.Dispose();
+			// No blank password for the storage file: ask for one first
+			if(password == "")
+			{
+				menuItem_ChangePassword_Click(sender, e);
+			}
+			// Close only once the tree is saved, so that nothing is lost
+			if(password != "" && saveData())
+			{
+				this.Close();
+				this.Dispose();
+			}
 		}
 
 		private void menuItem_ChangePassword_Click(object sender, System.EventArgs e)
@@ -567,6 +581,7 @@ namespace eSec
 			Entry clickedEntry = (Entry) treeView_eSecEntries.SelectedNode.Tag;
 			ShowEntryDialog showEntryDialog = new ShowEntryDialog(clickedEntry);
 			showEntryDialog.ShowDialog();
+			showEntryDialog.Dispose();
 		}
 	}
 }

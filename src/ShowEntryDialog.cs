@@ -47,6 +47,11 @@ namespace eSec
 				{
 					components.Dispose();
 				}
+				// The logo bitmap was loaded for this dialog alone
+				if (pictureBox_logoImage.Image != null)
+				{
+					pictureBox_logoImage.Image.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}

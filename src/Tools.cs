@@ -22,7 +22,7 @@ namespace eSec
         {
             byte[] fromBytes = new byte[4];
 
-            myStream.Read(fromBytes, 0, fromBytes.Length);
+            ReadFully(myStream, fromBytes);
             int decodedInt = 0;
 
             for (int i = 0; i < 4; i++)
@@ -54,9 +54,27 @@ namespace eSec
                 throw new EndOfStreamException();
             }
             byte[] fromBytes = new byte[strLen];
-            myStream.Read(fromBytes, 0, fromBytes.Length);
+            ReadFully(myStream, fromBytes);
 
             return System.Text.Encoding.UTF8.GetString(fromBytes, 0, fromBytes.Length);
+        }
+
+        /// <summary>
+        /// Fills the buffer, as a stream may hand over fewer bytes in one read; a stream that ends
+        /// first throws.
+        /// </summary>
+        private static void ReadFully(Stream myStream, byte[] buffer)
+        {
+            int offset = 0;
+            while (offset < buffer.Length)
+            {
+                int read = myStream.Read(buffer, offset, buffer.Length - offset);
+                if (read == 0)
+                {
+                    throw new EndOfStreamException();
+                }
+                offset += read;
+            }
         }
     }
 }

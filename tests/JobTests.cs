@@ -77,6 +77,26 @@ namespace eSec.Tests
             };
         }
 
+        private static Action<Form> NewPassword(string password, string confirmation)
+        {
+            return f =>
+            {
+                ChangePasswordDialog dialog = (ChangePasswordDialog)f;
+                dialog.textBox_newPassword.Text = password;
+                dialog.textBox_newPasswordConfirmation.Text = confirmation;
+                Click(dialog.Menu, "OK");
+            };
+        }
+
+        /// <summary>Locks the main window, giving the password that Lock asks for.</summary>
+        private void Lock()
+        {
+            using (new Answers(NewPassword("secret", "secret"), Press(DialogResult.OK)))
+            {
+                Click(form.Menu, "Lock");
+            }
+        }
+
         private static void Start()
         {
             typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
@@ -121,12 +141,23 @@ namespace eSec.Tests
             FirstStart();
             AddEntryNode(Tree(form).Nodes[0].Nodes[1], 7, "bank.bmp");
             string saved = Describe(Tree(form).Nodes[0]);
-            Click(form.Menu, "Lock");
+            // Lock asks for a password while none is set, and the window stays open until the tree is saved.
+            Directory.CreateDirectory(storageFile);
+            using (Answers answers = new Answers(Press(DialogResult.Cancel), NewPassword("secret", "secret"), Press(DialogResult.OK), Press(DialogResult.OK)))
+            {
+                Click(form.Menu, "Lock");
+                Click(form.Menu, "Lock");
+                Assert.False(form.IsDisposed);
+                Directory.Delete(eSecFolder, true);
+                Click(form.Menu, "Lock");
+                Assert.Equal("Password updated!", answers.Messages[0]);
+                Assert.Equal(2, answers.Messages.Count);
+            }
             Assert.True(form.IsDisposed);
             Assert.True(File.Exists(storageFile));
 
             string loaded = null;
-            using (Answers answers = new Answers(Password(""), f =>
+            using (Answers answers = new Answers(Password("secret"), f =>
             {
                 loaded = Describe(Tree(f).Nodes[0]);
                 Click(f.Menu, "Lock");
@@ -141,7 +172,8 @@ namespace eSec.Tests
         [Fact]
         public void WrongPasswordOrNoConfirmationEndsTheProgram()
         {
-            Click(FirstStart().Menu, "Lock");
+            FirstStart();
+            Lock();
             byte[] stored = File.ReadAllBytes(storageFile);
 
             using (Answers answers = new Answers(Password("wrong"), Press(DialogResult.OK), f => f.Close(), Press(DialogResult.OK)))
@@ -157,14 +189,7 @@ namespace eSec.Tests
         public void ChangePasswordTakesOnlyAMatchingOne()
         {
             FirstStart();
-            Func<string, string, Action<Form>> newPassword = (password, confirmation) => f =>
-            {
-                ChangePasswordDialog dialog = (ChangePasswordDialog)f;
-                dialog.textBox_newPassword.Text = password;
-                dialog.textBox_newPasswordConfirmation.Text = confirmation;
-                Click(dialog.Menu, "OK");
-            };
-            using (Answers answers = new Answers(newPassword("", ""), Press(DialogResult.OK), newPassword("a", "b"), Press(DialogResult.OK), newPassword("secret", "secret"), Press(DialogResult.OK)))
+            using (Answers answers = new Answers(NewPassword("", ""), Press(DialogResult.OK), NewPassword("a", "b"), Press(DialogResult.OK), NewPassword("secret", "secret"), Press(DialogResult.OK)))
             {
                 for (int i = 0; i < 3; i++)
                 {
@@ -183,15 +208,20 @@ namespace eSec.Tests
         {
             TreeView tree = Tree(FirstStart());
             tree.SelectedNode = tree.Nodes[0].Nodes[1];
-            using (new Answers(f =>
+            using (Answers answers = new Answers(f =>
             {
                 AddEditCategoryDialog dialog = (AddEditCategoryDialog)f;
                 dialog.textBox_categoryTitle.Text = "Savings";
-                SelectIcon(dialog.listView_categoryIcon, 4);
+                dialog.listView_categoryIcon.SelectedIndices.Clear();
                 Click(dialog.Menu, "OK");
+            }, Press(DialogResult.OK), f =>
+            {
+                SelectIcon(((AddEditCategoryDialog)f).listView_categoryIcon, 4);
+                Click(f.Menu, "OK");
             }))
             {
                 Click(tree.ContextMenu, "Add Category");
+                Assert.Equal(new[] { "No icon selected!" }, answers.Messages);
             }
             Assert.Equal("Bank Accounts:0{}[Savings:4{}[]]", Describe(tree.Nodes[0].Nodes[1]));
         }
@@ -271,20 +301,26 @@ namespace eSec.Tests
                 }
                 Click(dialog.listView_fields.ContextMenu, menu);
             };
-            using (new Answers(
+            Func<int, Action<Form>> ok = icon => f =>
+            {
+                dialog.textBox_entryTitle.Text = "Mail";
+                dialog.listView_entryIcon.SelectedIndices.Clear();
+                if (icon >= 0)
+                {
+                    SelectIcon(dialog.listView_entryIcon, icon);
+                }
+                Click(dialog.Menu, "OK");
+            };
+            using (Answers answers = new Answers(
                 fieldMenu(-1, "Add Field"), fieldDialog("user", "me"),
                 fieldMenu(-1, "Add Field"), fieldDialog("pass", "old"),
-                fieldMenu(-1, "Add Field"), fieldDialog("tmp", "x"),
+                fieldMenu(-1, "Add Field"), fieldDialog("user", "x"),
                 fieldMenu(1, "Edit Field"), fieldDialog("pass", "new"),
-                fieldMenu(2, "Delete Field"),
-                f =>
-                {
-                    dialog.textBox_entryTitle.Text = "Mail";
-                    SelectIcon(dialog.listView_entryIcon, 6);
-                    Click(dialog.Menu, "OK");
-                }))
+                ok(-1), Press(DialogResult.OK), ok(6), Press(DialogResult.OK),
+                fieldMenu(2, "Delete Field"), ok(6)))
             {
                 Click(tree.ContextMenu, "Add Entry");
+                Assert.Equal(new[] { "No icon selected!", "Each label may be used only once!" }, answers.Messages);
             }
             Assert.Equal("pass=old", shownField);
             Assert.Equal("Mail Accounts:0{}[Mail:6{Mail,6,,user=me,pass=new}[]]", Describe(tree.Nodes[0].Nodes[0]));
@@ -309,9 +345,9 @@ namespace eSec.Tests
                 Click(Tree(form).ContextMenu, "Edit Entry");
             }
             Assert.Equal("Bank:5,bank.bmp,user=me,pin=1234", shown);
-            Click(form.Menu, "Lock");
+            Lock();
 
-            Open(Password(""));
+            Open(Password("secret"));
             Assert.Equal("Bank Accounts:0{}[Savings:3{Savings,3,bank.bmp,user=me}[]]", Describe(Tree(form).Nodes[0].Nodes[1]));
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Xunit;
@@ -6,15 +7,28 @@ namespace eSec.Tests
 {
     public class StorageTests
     {
+        /// <summary>A stream that, as a pipe may, hands over one byte a read.</summary>
+        private class Trickle : MemoryStream
+        {
+            public Trickle(byte[] buffer) : base(buffer)
+            {
+            }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, 1));
+            }
+        }
+
         [Fact]
         public void SaveAndLoadKeepTheTree()
         {
             Entry entry = new Entry { Title = "Bank", ImageIndex = 7, LogoFilename = "bank.bmp", Fields = new Dictionary<string, string> { { "user", "me" }, { "pin", "1234" } } };
             CategoryNode child = new CategoryNode { Title = "Money", ImageIndex = 3, ChildCategoryNodes = new List<CategoryNode>(), Entries = new List<Entry> { entry } };
             CategoryNode root = new CategoryNode { Title = "Root", ImageIndex = 1, ChildCategoryNodes = new List<CategoryNode> { child }, Entries = new List<Entry>() };
-            MemoryStream stream = new MemoryStream();
-            root.Save(stream);
-            stream.Position = 0;
+            MemoryStream saved = new MemoryStream();
+            root.Save(saved);
+            MemoryStream stream = new Trickle(saved.ToArray());
 
             CategoryNode loaded = new CategoryNode();
             loaded.Load(stream);
@@ -34,7 +48,7 @@ namespace eSec.Tests
         }
 
         [Fact]
-        public void DeserializeStringRefusesALengthBeyondTheData()
+        public void DeserializeRefusesDataThatEndsEarly()
         {
             MemoryStream stream = new MemoryStream();
             Tools.SerializeString(stream, "abc");
@@ -42,6 +56,7 @@ namespace eSec.Tests
             stream.Position = 0;
 
             Assert.Throws<EndOfStreamException>(() => Tools.DeserializeString(stream));
+            Assert.Throws<EndOfStreamException>(() => Tools.DeserializeInt(new MemoryStream(new byte[3])));
         }
     }
 }
