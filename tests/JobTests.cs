@@ -102,10 +102,14 @@ namespace eSec.Tests
             typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
         }
 
+        /// <summary>Selects the icon at index alone, or none for -1.</summary>
         private static void SelectIcon(ListView icons, int index)
         {
             icons.SelectedIndices.Clear();
-            icons.Items[index].Selected = true;
+            if (index >= 0)
+            {
+                icons.Items[index].Selected = true;
+            }
         }
 
         private static string SelectedIcons(ListView icons)
@@ -212,7 +216,7 @@ namespace eSec.Tests
             {
                 AddEditCategoryDialog dialog = (AddEditCategoryDialog)f;
                 dialog.textBox_categoryTitle.Text = "Savings";
-                dialog.listView_categoryIcon.SelectedIndices.Clear();
+                SelectIcon(dialog.listView_categoryIcon, -1);
                 Click(dialog.Menu, "OK");
             }, Press(DialogResult.OK), f =>
             {
@@ -304,11 +308,7 @@ namespace eSec.Tests
             Func<int, Action<Form>> ok = icon => f =>
             {
                 dialog.textBox_entryTitle.Text = "Mail";
-                dialog.listView_entryIcon.SelectedIndices.Clear();
-                if (icon >= 0)
-                {
-                    SelectIcon(dialog.listView_entryIcon, icon);
-                }
+                SelectIcon(dialog.listView_entryIcon, icon);
                 Click(dialog.Menu, "OK");
             };
             using (Answers answers = new Answers(
