@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace eSec
 {
@@ -534,12 +533,10 @@ namespace eSec
 				{
 					newEntry.Fields.Add(concreteEntryField.SubItems[0].Text, concreteEntryField.SubItems[1].Text);
 				}
-				{
 				TreeNode newTreeNode = new TreeNode(addEntryDialog.textBox_entryTitle.Text);
 				newTreeNode.ImageIndex = addEntryDialog.listView_entryIcon.Items[addEntryDialog.listView_entryIcon.SelectedIndices[0]].ImageIndex;
-				newTreeNode.Tag = (System.Object) newEntry;
+				newTreeNode.Tag = newEntry;
 				treeView_eSecEntries.SelectedNode.Nodes.Add(newTreeNode);
-				}
 			}
 		}
 
