@@ -24,7 +24,7 @@ namespace eSec
 		private System.Windows.Forms.MenuItem menuItem_editEntry;
 		private System.Windows.Forms.MenuItem menuItem_deleteEntry;
 		private System.Windows.Forms.MenuItem menuItem_showEntry;
-		private System.Windows.Forms.MenuItem ChangePassword;
+		private System.Windows.Forms.MenuItem menuItem_ChangePassword;
 
 		private string storageFilename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "eSec", "storage.dat");
 		private string password = "";
@@ -57,7 +57,7 @@ namespace eSec
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.menuItem_Lock = new System.Windows.Forms.MenuItem();
 			this.menuItem_settings = new System.Windows.Forms.MenuItem();
-			this.ChangePassword = new System.Windows.Forms.MenuItem();
+			this.menuItem_ChangePassword = new System.Windows.Forms.MenuItem();
 			this.treeView_eSecEntries = new System.Windows.Forms.TreeView();
 			this.contextMenu_eSecElementTreeView1 = new System.Windows.Forms.ContextMenu();
 			this.menuItem_addEntry = new System.Windows.Forms.MenuItem();
@@ -84,13 +84,13 @@ namespace eSec
 			// 
 			// menuItem_settings
 			// 
-			this.menuItem_settings.MenuItems.Add(this.ChangePassword);
+			this.menuItem_settings.MenuItems.Add(this.menuItem_ChangePassword);
 			this.menuItem_settings.Text = "Settings";
 			// 
-			// ChangePassword
+			// menuItem_ChangePassword
 			// 
-			this.ChangePassword.Text = "Password";
-			this.ChangePassword.Click += new System.EventHandler(this.menuItem_ChangePassword_Click);
+			this.menuItem_ChangePassword.Text = "Password";
+			this.menuItem_ChangePassword.Click += new System.EventHandler(this.menuItem_ChangePassword_Click);
 			// 
 			// treeView_eSecEntries
 			// 
@@ -543,8 +543,8 @@ namespace eSec
 		private void menuItem_editEntry_Click(object sender, System.EventArgs e)
 		{
 			AddEditEntryDialog addEntryDialog = new AddEditEntryDialog(imageList_eSecElementTreeView, treeView_eSecEntries.SelectedNode);
-			DialogResult addCategoryDialogResult = addEntryDialog.ShowDialog();
-			if(addCategoryDialogResult == DialogResult.OK)
+			DialogResult addEntryDialogResult = addEntryDialog.ShowDialog();
+			if(addEntryDialogResult == DialogResult.OK)
 			{
 				treeView_eSecEntries.SelectedNode.Text = addEntryDialog.textBox_entryTitle.Text;
 				treeView_eSecEntries.SelectedNode.ImageIndex = addEntryDialog.listView_entryIcon.SelectedIndices[0];
